@@ -57,9 +57,9 @@ namespace WindowsApplication1
             {
                 nStartPage = (int)numStart.Value;
                 nPage = (int)numEnd.Value;
-                // The difference is checked, not the count, so up to 101 pages are allowed: for
-                // example 1 to 101 passes, while 1 to 102 shows the error.
-                if ((nPage - nStartPage) > 100)
+                // The range holds (nPage - nStartPage + 1) pages, so at most 100 are allowed: for
+                // example 1 to 100 passes, while 1 to 101 shows the error.
+                if ((nPage - nStartPage) >= 100)
                 {
 
                     System.Windows.Forms.MessageBox.Show("１００ページまでにしてください。"
