@@ -413,7 +413,7 @@ namespace WindowsApplication1
                                 string line = "-----";
                                 // A link showing zero comments means there are no comment pages to
                                 // fetch, so the comment slot is cleared and collection ends.
-                                if (System.Text.RegularExpressions.Regex.IsMatch(str, @"コメントを見る・書く(0)"))
+                                if (System.Text.RegularExpressions.Regex.IsMatch(str, @"コメントを見る・書く\(0\)"))
                                 {
                                     contents[5] = "";
                                     IsTB = false;

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using WindowsApplication1;
 using Xunit;
@@ -10,6 +13,7 @@ public class MainTests : IDisposable
 {
     readonly Main main = new Main();
     readonly List<string> messages = new List<string>();
+    readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 
     public MainTests()
     {
@@ -19,6 +23,7 @@ public class MainTests : IDisposable
     public void Dispose()
     {
         main.Dispose();
+        if (Directory.Exists(dir)) Directory.Delete(dir, true);
     }
 
     T Get<T>(string name)
@@ -26,27 +31,30 @@ public class MainTests : IDisposable
         return (T)typeof(Main).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
     }
 
-    // Runs act while a timer notes the text of each modal window that opens and answers it.
-    void Answering(DialogResult answer, Action act)
+    // Runs act while a timer hands each modal window that opens to answer.
+    static void WhileModal(Action<Form> answer, Action act)
     {
         var timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
-            foreach (Form f in new List<Form>(GetOpenForms()))
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!f.Modal) continue;
-                var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                messages.Add(text == null ? f.Text : (string)text.GetValue(f));
-                f.DialogResult = answer;
+                if (f.Modal) answer(f);
             }
         };
         timer.Start();
         try { act(); } finally { timer.Dispose(); }
     }
 
-    static IEnumerable<Form> GetOpenForms()
+    // Notes the text of each message box that opens and answers it.
+    void Answering(DialogResult answer, Action act)
     {
-        foreach (Form f in Application.OpenForms) yield return f;
+        WhileModal(f =>
+        {
+            var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            messages.Add(text == null ? f.Text : (string)text.GetValue(f));
+            f.DialogResult = answer;
+        }, act);
     }
 
     void Fill(string blogId, string seesaa)
@@ -96,8 +104,107 @@ public class MainTests : IDisposable
     [Fact]
     public void HundredPagesPassTheRangeCheck()
     {
-        Fill("abc", "mine");
-        Assert.Throws<WebException>(() => FetchRange(1, 100));
-        Assert.DoesNotContain(messages, m => m.Contains("ページまで"));
+        Fill("myblog1", "mine");
+        Get<CheckBox>("chkGetImage").Checked = false;
+        Get<TextBox>("txtTempDir").Text = Path.GetTempPath();
+        FetchRange(1, 100);
+        Assert.Empty(messages);
+        Assert.Equal(5, Get<ListBox>("lstBlogList").Items.Count);
+    }
+
+    // The jobs that fetch run against the DoBlog stand-in (stubs/doblog.py), which the test command
+    // starts and points the program at through http_proxy.
+
+    // Fetches the sample blog with the page range off and both options on; answers OK to the
+    // question whether to create the missing image folder.
+    void FetchSampleBlog()
+    {
+        Fill("myblog1", "mine");
+        Get<CheckBox>("chkPage").Checked = false;
+        Get<TextBox>("txtTempDir").Text = dir + @"\";
+        Answering(DialogResult.OK, () => Get<Button>("button1").PerformClick());
+    }
+
+    string Backup()
+    {
+        var file = Path.Combine(dir, "backup.log");
+        Answering(DialogResult.OK, () => main.gobackup(file));
+        Assert.Equal("完了しました！", messages[messages.Count - 1]);
+        // Lines end in CRLF or, where WriteLine writes them under Mono, in LF alone.
+        return File.ReadAllText(file, Encoding.GetEncoding("Shift_JIS")).Replace("\r\n", "\n");
+    }
+
+    static string Section(string backup, string title)
+    {
+        return backup.Split(new[] { "--------\n" }, StringSplitOptions.None).Single(x => x.Contains("TITLE: " + title + "\n"));
+    }
+
+    [Fact]
+    public void FetchCreatesTheImageFolderListsEntriesAndSavesImages()
+    {
+        FetchSampleBlog();
+        Assert.Single(messages);
+        Assert.Contains("作成しますか", messages[0]);
+        Assert.Equal(new[] { "06/05/01:1001:ブログを始めました", "06/05/12:1002:雨の日", "06/05/15:1003:お昼ごはん",
+            "06/05/18:1004:朝の電車", "06/05/20:1005:五月の終わり" }, Get<ListBox>("lstBlogList").Items.Cast<string>());
+        Assert.Equal(new[] { "20060515_1003_1.jpg", "20060520_1005_1.jpg", "20060520_1005_2.jpg" },
+            Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x));
+    }
+
+    // Double-clicks the entry, then edits its body in Preview and closes it with 変更 or without.
+    string Preview(string item, string edit, bool apply)
+    {
+        var list = Get<ListBox>("lstBlogList");
+        list.ClearSelected();
+        list.SelectedItem = item;
+        string shown = null;
+        WhileModal(f =>
+        {
+            var preview = (Preview)f;
+            shown = preview.txtKey.Text + "|" + preview.txtHtml.Text;
+            preview.txtHtml.Text = edit;
+            if (apply) preview.Controls.OfType<Button>().Single(b => b.Text == "変更").PerformClick();
+            else preview.Close();
+        }, () => typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(list, new object[] { EventArgs.Empty }));
+        return shown;
+    }
+
+    [Fact]
+    public void PreviewShowsTheEntryAndOnlyAnAppliedEditReachesTheBackup()
+    {
+        FetchSampleBlog();
+        var shown = Preview("06/05/20:1005:五月の終わり", "書き直した本文", true);
+        Assert.StartsWith("1005|<img src='" + dir + @"\20060520_1005_1.jpg'><img src='" + dir + @"\20060520_1005_2.jpg'>", shown);
+        Assert.Contains("#####blog-image-data-area No-2\r\n", shown);
+        Assert.Contains("公園で写真を撮りました。<BR />", shown);
+        Assert.StartsWith("1004|", Preview("06/05/18:1004:朝の電車", "捨てる本文", false));
+
+        var backup = Backup();
+        Assert.Contains("BODY:\n書き直した本文\n", Section(backup, "五月の終わり"));
+        Assert.DoesNotContain("捨てる本文", backup);
+        Assert.Contains("朝早く出かけました。", Section(backup, "朝の電車"));
+    }
+
+    [Fact]
+    public void BackupWritesEntriesWithSeesaaImageLinksAndAllComments()
+    {
+        FetchSampleBlog();
+        var backup = Backup();
+        Assert.Equal(5, Regex.Matches(backup, "^TITLE: ", RegexOptions.Multiline).Count);
+
+        var entry = Section(backup, "五月の終わり");
+        Assert.Contains("CATEGORY: 日記\nDATE: 05/20/2006 21:15:00\n", entry);
+        Assert.Contains("<a href=\"http://mine.seesaa.net/image/20060520_1005_2.jpg\" target=\"_blank\">"
+            + "<img src=\"http://mine.seesaa.net/image/20060520_1005_2-thumbnail2.jpg\" align=\"right\" alt=\"\" /></a>", entry);
+        Assert.DoesNotContain("#####blog-image-data-area", entry);
+        Assert.Equal(4, Regex.Matches(entry, "COMMENT:").Count);
+        Assert.Contains("COMMENT:\nAUTHOR: たろう\nEMAIL: taro@example.com\nIP: \nURL: http://taro.example.com/\n"
+            + "DATE: 05/20/2006 22:00:00\nきれいですね。\n", entry);
+        Assert.Contains("COMMENT:\nAUTHOR: はなこ\nEMAIL: \nIP: \nURL: \nDATE: 05/21/2006 07:30:00\n"
+            + "池がいいです。\nまた行きたい。\n", entry);
+        Assert.Contains("AUTHOR: 管理人\nEMAIL: \nIP: \nURL: http://myblog.example.com/\nDATE: 05/21/2006 20:45:00", entry);
+
+        Assert.DoesNotContain("COMMENT:", Section(backup, "朝の電車"));
     }
 }
