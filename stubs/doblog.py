@@ -77,22 +77,25 @@ def blank_image():
 class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
         url = urlsplit(self.path)
-        query = parse_qs(url.query)
-        parts = url.path.strip("/").split("/")
-        entries = DATA["blogs"].get(parts[2]) if len(parts) > 2 and parts[:2] == ["weblog", "myblog"] else None
-        rest = parts[3:] if entries is not None else None
-        if rest == [] or rest == [""]:
-            self.reply(list_page(parts[2], entries, int(query.get("pageNo", ["1"])[0])).encode(), "text/html; charset=UTF-8")
-            return
-        if rest == ["commentView"]:
-            entry = next((e for e in entries if e["key"] == query.get("key", [""])[0]), None)
-            if entry is not None and entry["comments"]:
-                self.reply(comment_page(entry, int(query.get("page", ["1"])[0])).encode(), "text/html; charset=UTF-8")
-                return
-        if rest and len(rest) == 2 and rest[0] == "image" and any(rest[1] in e["images"] for e in entries):
+        query = {name: values[0] for name, values in parse_qs(url.query).items()}
+        parts = url.path.split("/")  # "", "weblog", "myblog", blog id, then the page
+        entries = DATA["blogs"].get(parts[3]) if parts[1:3] == ["weblog", "myblog"] and len(parts) > 4 else None
+        page = None
+        if entries is None:
+            pass
+        elif parts[4:] == [""]:
+            page = list_page(parts[3], entries, int(query.get("pageNo", 1)))
+        elif parts[4:] == ["commentView"]:
+            entry = next((e for e in entries if e["key"] == query.get("key") and e["comments"]), None)
+            if entry is not None:
+                page = comment_page(entry, int(query.get("page", 1)))
+        elif len(parts) == 6 and parts[4] == "image" and any(parts[5] in e["images"] for e in entries):
             self.reply(blank_image(), "image/png")
             return
-        self.send_error(404)
+        if page is None:
+            self.send_error(404)
+        else:
+            self.reply(page.encode(), "text/html; charset=UTF-8")
 
     def reply(self, body, kind):
         self.send_response(200)

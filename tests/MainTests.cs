@@ -112,9 +112,8 @@ public class MainTests : IDisposable
         Assert.Equal(5, Get<ListBox>("lstBlogList").Items.Count);
     }
 
-    // The jobs that fetch run against the DoBlog stand-in (stubs/doblog.py), which the test command
-    // starts and points the program at through http_proxy.
-
+    // The fetch runs against the DoBlog stand-in (stubs/doblog.py), which the test command starts
+    // and points the program at through http_proxy.
     // Fetches the sample blog with the page range off and both options on; answers OK to the
     // question whether to create the missing image folder.
     void FetchSampleBlog()
@@ -152,7 +151,7 @@ public class MainTests : IDisposable
     }
 
     // Double-clicks the entry, then edits its body in Preview and closes it with 変更 or without.
-    string Preview(string item, string edit, bool apply)
+    string OpenPreview(string item, string edit, bool apply)
     {
         var list = Get<ListBox>("lstBlogList");
         list.ClearSelected();
@@ -174,11 +173,11 @@ public class MainTests : IDisposable
     public void PreviewShowsTheEntryAndOnlyAnAppliedEditReachesTheBackup()
     {
         FetchSampleBlog();
-        var shown = Preview("06/05/20:1005:五月の終わり", "書き直した本文", true);
+        var shown = OpenPreview("06/05/20:1005:五月の終わり", "書き直した本文", true);
         Assert.StartsWith("1005|<img src='" + dir + @"\20060520_1005_1.jpg'><img src='" + dir + @"\20060520_1005_2.jpg'>", shown);
         Assert.Contains("#####blog-image-data-area No-2\r\n", shown);
         Assert.Contains("公園で写真を撮りました。<BR />", shown);
-        Assert.StartsWith("1004|", Preview("06/05/18:1004:朝の電車", "捨てる本文", false));
+        Assert.StartsWith("1004|", OpenPreview("06/05/18:1004:朝の電車", "捨てる本文", false));
 
         var backup = Backup();
         Assert.Contains("BODY:\n書き直した本文\n", Section(backup, "五月の終わり"));
