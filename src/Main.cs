@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.IO;
@@ -66,6 +67,7 @@ namespace WindowsApplication1
                         , "エラー"
                         , System.Windows.Forms.MessageBoxButtons.OK
                         , System.Windows.Forms.MessageBoxIcon.Error);
+                    button1.Enabled = true;
                     return;
                 }
                 if ((nPage - nStartPage) < 0)
@@ -74,6 +76,7 @@ namespace WindowsApplication1
                     , "エラー"
                     , System.Windows.Forms.MessageBoxButtons.OK
                     , System.Windows.Forms.MessageBoxIcon.Error);
+                    button1.Enabled = true;
                     return;
                 }
             }
@@ -107,6 +110,7 @@ namespace WindowsApplication1
                         , System.Windows.Forms.MessageBoxButtons.OK
                         , System.Windows.Forms.MessageBoxIcon.Error);
                         sLabel1.Text = "ディレクトリを作成できませんでした";
+                        button1.Enabled = true;
                         return;
                     }
                 }
@@ -124,7 +128,7 @@ namespace WindowsApplication1
 
                 if (p > nStartPage)
                 {
-                    if ((byte[])arks[arks.Count - 1] == b)
+                    if (((byte[])arks[arks.Count - 1]).SequenceEqual(b))
                     {
                         break;
                     }
@@ -143,8 +147,9 @@ namespace WindowsApplication1
                 }
                 // If a page ends with the same entry as the page before it, no new entries can
                 // follow, so fetching stops and that page is not stored. A page with no anchors
-                // leaves newkey unchanged, so it also counts as a repeat.
-                if (oldkey == newkey)
+                // leaves newkey unchanged, so it also counts as a repeat, except as the first page:
+                // that one is always stored, and a blog without entries gives an empty list.
+                if (oldkey == newkey && arks.Count > 0)
                 {
                     break;
                 }
@@ -358,6 +363,7 @@ namespace WindowsApplication1
                                         // A failed image download ends the whole fetch. Entries
                                         // already stored stay in arBlogList, but the list box is
                                         // not refreshed.
+                                        button1.Enabled = true;
                                         return;
                                     }
                                     arImage.Add(localFile);
@@ -406,6 +412,9 @@ namespace WindowsApplication1
                             if (System.Text.RegularExpressions.Regex.IsMatch(str, "blog-trackback"))
                             {
                                 IsTB = true;
+                                // A block without a comment link keeps no comments of the entry
+                                // before it.
+                                body = "";
                             }
 
                             if (IsTB == true)
@@ -451,7 +460,7 @@ namespace WindowsApplication1
 
                                         if (cPage > 1)
                                         {
-                                            if ((byte[])arCommentStream[arCommentStream.Count - 1] == CommentStream)
+                                            if (((byte[])arCommentStream[arCommentStream.Count - 1]).SequenceEqual(CommentStream))
                                             {
                                                 break;
                                             }
@@ -462,8 +471,8 @@ namespace WindowsApplication1
                                         Regex commCntRegex = new Regex("～.*件を表示&nbsp;&nbsp");
                                         // The "～N件を表示" range text changes from page to page. When
                                         // it does not change, the last page has been passed. It is
-                                        // read as UTF-8 whatever the page charset is.
-                                        Match commCntMatch = commCntRegex.Match(Encoding.UTF8.GetString(CommentStream));
+                                        // read in the charset of the blog pages.
+                                        Match commCntMatch = commCntRegex.Match(EncRss.GetString(CommentStream));
                                         if (commCntMatch.Success == true)
                                         {
                                             NewCount = commCntMatch.Value;
@@ -649,6 +658,7 @@ namespace WindowsApplication1
                 lstBlogList.Sorted = true;
                 client = null;
                 btnBackup.Enabled = true;
+                button1.Enabled = true;
                 sLabel1.Text = "リストを取得しました";
         }
 
@@ -803,9 +813,10 @@ namespace WindowsApplication1
                 sw.WriteLine(line);
                 sw.WriteLine("BODY:");
                 foreach ( string tmp in (ArrayList)arImageList[k] ) {
-                    // Removing the folder leaves only the file name, for example
-                    // "200605_123_2.jpg". This needs the same sTempDir as when the file was saved.
-                    image = tmp.Replace(sTempDir, "");
+                    // Removing the folder and the separator added after it leaves only the file
+                    // name, for example "200605_123_2.jpg". This needs the same sTempDir as when
+                    // the file was saved.
+                    image = tmp.Replace(sTempDir, "").TrimStart('\\');
                     image = image.Substring(0, image.Length-4) + ".jpg";
 
                     string aTag = "<a href=\""+URL+"image/"+image+"\" target=\"_blank\">";
@@ -813,9 +824,9 @@ namespace WindowsApplication1
                     string imgTag = aTag + "<img src=\""+URL+"image/"+image.Replace(".jpg", "")+"-thumbnail2.jpg\" ";
                     imgTag +="align=\"right\" alt=\"\" /></a>";
 
-                    // For "200605_123_2.jpg", the character at Length-5 is "2", so the marker
-                    // "No-2" is replaced.
-                    body = body.Replace("#####blog-image-data-area No-"+image.Substring(image.Length-5,1),imgTag);
+                    // For "200605_123_2.jpg", the number after the last "_" is "2", so the marker
+                    // "No-2" is replaced, and not the start of "No-20".
+                    body = Regex.Replace(body, "#####blog-image-data-area No-"+image.Substring(image.LastIndexOf("_")+1).Replace(".jpg", "")+"(?![0-9])",imgTag);
                 }
                
                 sw.WriteLine(body);

@@ -13,7 +13,7 @@ from urllib.parse import parse_qs, urlsplit
 with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "doblog.json"), encoding="utf-8") as f:
     DATA = json.load(f)
 
-HEAD = ('<html><head>\n<meta http-equiv="Content-Type" content="text/html; charset=UTF-8">\n'
+HEAD = ('<html><head>\n<meta http-equiv="Content-Type" content="text/html; charset={}">\n'
         '<title>{}</title>\n</head><body>\n')
 
 
@@ -24,8 +24,8 @@ def chunk(items, size, number):
     return items[(number - 1) * size:number * size], (number - 1) * size
 
 
-def list_page(blog_id, entries, number):
-    lines = [HEAD.format(html.escape(blog_id))]
+def list_page(blog_id, entries, number, charset):
+    lines = [HEAD.format(charset, html.escape(blog_id))]
     for e in chunk(entries, DATA["perPage"], number)[0]:
         lines += ['<div class="blog-date"><a href="/weblog/myblog/%s/?date=%s">%s</a></div>'
                   % (blog_id, e["date"].replace("/", ""), e["date"]),
@@ -43,16 +43,16 @@ def list_page(blog_id, entries, number):
             lines.append('<a href="#" onClick="MM_openBrWindowTask(\'/weblog/myblog/%s/commentView?key=%s&page=1\','
                          '\'Comment\',\'width=500,height=600\')">コメントを見る・書く(%d)</a>'
                          % (blog_id, e["key"], len(e["comments"])))
-        else:
+        elif e["comments"] is not None:  # null: the entry shows no comment link at all
             lines.append("コメントを見る・書く(0)")
         lines += ["</div>", '<div class="blog-update">%s %s</div>' % (e["date"], e["time"])]
     lines.append("</body></html>")
     return "\n".join(lines)
 
 
-def comment_page(entry, number):
+def comment_page(entry, number, charset):
     comments, first = chunk(entry["comments"], DATA["commentsPerPage"], number)
-    lines = [HEAD.format("コメント"),
+    lines = [HEAD.format(charset, "コメント"),
              '<div class="comment-count">%d～%d件を表示&nbsp;&nbsp;</div>' % (first + 1, first + len(comments)),
              '<div class="comment-list">']
     for n, c in enumerate(comments, first + 1):
@@ -81,21 +81,23 @@ class Handler(BaseHTTPRequestHandler):
         parts = url.path.split("/")  # "", "weblog", "myblog", blog id, then the page
         entries = DATA["blogs"].get(parts[3]) if parts[1:3] == ["weblog", "myblog"] and len(parts) > 4 else None
         page = None
+        charset = DATA["charsets"].get(parts[3], "UTF-8") if entries is not None else None
         if entries is None:
             pass
         elif parts[4:] == [""]:
-            page = list_page(parts[3], entries, int(query.get("pageNo", 1)))
+            page = list_page(parts[3], entries, int(query.get("pageNo", 1)), charset)
         elif parts[4:] == ["commentView"]:
             entry = next((e for e in entries if e["key"] == query.get("key") and e["comments"]), None)
             if entry is not None:
-                page = comment_page(entry, int(query.get("page", 1)))
+                page = comment_page(entry, int(query.get("page", 1)), charset)
         elif len(parts) == 6 and parts[4] == "image" and any(parts[5] in e["images"] for e in entries):
             self.reply(blank_image(), "image/png")
             return
         if page is None:
             self.send_error(404)
         else:
-            self.reply(page.encode(), "text/html; charset=UTF-8")
+            # Shift_JIS pages are written as Windows writes them, in code page 932.
+            self.reply(page.encode("cp932" if charset == "Shift_JIS" else charset), "text/html; charset=" + charset)
 
     def reply(self, body, kind):
         self.send_response(200)

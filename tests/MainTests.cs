@@ -114,13 +114,14 @@ public class MainTests : IDisposable
 
     // The fetch runs against the DoBlog stand-in (stubs/doblog.py), which the test command starts
     // and points the program at through http_proxy.
-    // Fetches the sample blog with the page range off and both options on; answers OK to the
-    // question whether to create the missing image folder.
-    void FetchSampleBlog()
+    // Fetches a blog of stubs/doblog.json with the page range off and both options on into an
+    // image folder typed with or without its trailing backslash; answers OK to the question
+    // whether to create the missing folder.
+    void Fetch(string blogId = "myblog1", string separator = @"\")
     {
-        Fill("myblog1", "mine");
+        Fill(blogId, "mine");
         Get<CheckBox>("chkPage").Checked = false;
-        Get<TextBox>("txtTempDir").Text = dir + @"\";
+        Get<TextBox>("txtTempDir").Text = dir + separator;
         Answering(DialogResult.OK, () => Get<Button>("button1").PerformClick());
     }
 
@@ -141,7 +142,7 @@ public class MainTests : IDisposable
     [Fact]
     public void FetchCreatesTheImageFolderListsEntriesAndSavesImages()
     {
-        FetchSampleBlog();
+        Fetch();
         Assert.Single(messages);
         Assert.Contains("作成しますか", messages[0]);
         Assert.Equal(new[] { "06/05/01:1001:ブログを始めました", "06/05/12:1002:雨の日", "06/05/15:1003:お昼ごはん",
@@ -172,7 +173,7 @@ public class MainTests : IDisposable
     [Fact]
     public void PreviewShowsTheEntryAndOnlyAnAppliedEditReachesTheBackup()
     {
-        FetchSampleBlog();
+        Fetch();
         var shown = OpenPreview("06/05/20:1005:五月の終わり", "書き直した本文", true);
         Assert.StartsWith("1005|<img src='" + dir + @"\20060520_1005_1.jpg'><img src='" + dir + @"\20060520_1005_2.jpg'>", shown);
         Assert.Contains("#####blog-image-data-area No-2\r\n", shown);
@@ -186,9 +187,18 @@ public class MainTests : IDisposable
     }
 
     [Fact]
-    public void BackupWritesEntriesWithSeesaaImageLinksAndAllComments()
+    public void FetchOfABlogWithNoEntriesListsNothing()
     {
-        FetchSampleBlog();
+        Fetch("empty1");
+        Assert.Empty(Get<ListBox>("lstBlogList").Items);
+    }
+
+    [Theory]
+    [InlineData(@"\")]
+    [InlineData("")]
+    public void BackupWritesEntriesWithSeesaaImageLinksAndAllComments(string separator)
+    {
+        Fetch("myblog1", separator);
         var backup = Backup();
         Assert.Equal(5, Regex.Matches(backup, "^TITLE: ", RegexOptions.Multiline).Count);
 
@@ -205,5 +215,14 @@ public class MainTests : IDisposable
         Assert.Contains("AUTHOR: 管理人\nEMAIL: \nIP: \nURL: http://myblog.example.com/\nDATE: 05/21/2006 20:45:00", entry);
 
         Assert.DoesNotContain("COMMENT:", Section(backup, "朝の電車"));
+        // This entry shows no comment link; the entry before it had comments.
+        Assert.DoesNotContain("COMMENT:", Section(backup, "雨の日"));
+    }
+
+    [Fact]
+    public void CommentsOfAShiftJisBlogReachTheBackup()
+    {
+        Fetch("myblog2");
+        Assert.Contains("COMMENT:\nAUTHOR: たろう\nEMAIL: \nIP: \nURL: \nDATE: 06/01/2006 20:00:00\n雨ですね。\n", Backup());
     }
 }
