@@ -205,7 +205,7 @@ namespace WindowsApplication1
             string key = "";
             string time = "";
             string title = "";
-            string body = "";
+            string comments = "";
 
             int imgCnt = 0;
 
@@ -414,7 +414,7 @@ namespace WindowsApplication1
                                 IsTB = true;
                                 // A block without a comment link keeps no comments of the entry
                                 // before it.
-                                body = "";
+                                comments = "";
                             }
 
                             if (IsTB == true)
@@ -492,20 +492,19 @@ namespace WindowsApplication1
                                         }
                                     }
 
-                                    string str01 = "";
-                                    string str02 = "";
-                                    string str04 = "";
-                                    string str05 = "";
-                                    string str07 = "";
-                                    string str09 = "";
+                                    string commentAuthor = "";
+                                    string commentText = "";
+                                    string commentDate = "";
+                                    string commentUrl = "";
+                                    string commentMail = "";
 
                                     bool bIsComment = false;
                                     bool bIsCommentLine = false;
 
-                                    // body collects this entry's comment records. It is copied
+                                    // comments collects this entry's comment records. It is copied
                                     // into contents[5] when the closing div of the trackback block
                                     // is reached.
-                                    body = "";
+                                    comments = "";
 
                                     for (int x = 0; x < arCommentStream.Count; x++)
                                     {
@@ -518,11 +517,10 @@ namespace WindowsApplication1
                                             if (System.Text.RegularExpressions.Regex.IsMatch(str2, "<div><a name="))
                                             {
                                                 bIsComment = true;
-                                                str02 = "";
-                                                str04 = "";
-                                                str05 = "";
-                                                str07 = "";
-                                                str09 = "";
+                                                commentText = "";
+                                                commentDate = "";
+                                                commentUrl = "";
+                                                commentMail = "";
                                             }
 
 
@@ -532,7 +530,7 @@ namespace WindowsApplication1
                                                 {
                                                     // The author name is the text between the first and
                                                     // last double quote on the header line.
-                                                    str01 = Regex.Match(str2, "\".*\"").Value.Replace("\"", "").Replace("\"", "");
+                                                    commentAuthor = Regex.Match(str2, "\".*\"").Value.Replace("\"", "").Replace("\"", "");
                                                 }
 
                                                 //メアド
@@ -541,7 +539,7 @@ namespace WindowsApplication1
                                                     // The lazy match stops at the first "?subject=", so
                                                     // the address keeps none of the query that follows
                                                     // it.
-                                                    str09 = Regex.Match(str2, "mailto:.*?subject=").Value.Replace("mailto:", "").Replace("?subject=", "");
+                                                    commentMail = Regex.Match(str2, "mailto:.*?subject=").Value.Replace("mailto:", "").Replace("?subject=", "");
                                                 }
 
                                                 //最後の１行
@@ -567,45 +565,45 @@ namespace WindowsApplication1
                                             {
 
                                                 //コメント
-                                                str04 += str2.Replace("<div>", "").Replace("</div>", "").Replace("<BR>", "\r\n").Trim();
+                                                commentText += str2.Replace("<div>", "").Replace("</div>", "").Replace("<BR>", "\r\n").Trim();
 
                                                 //コメント終了したら１行追加
-                                                body += "COMMENT:\r\n";
-                                                body += "AUTHOR: " + str01 + "\r\n";
-                                                if (str09 == "")
+                                                comments += "COMMENT:\r\n";
+                                                comments += "AUTHOR: " + commentAuthor + "\r\n";
+                                                if (commentMail == "")
                                                 {
-                                                    body += "EMAIL: \r\nIP: \r\n";
+                                                    comments += "EMAIL: \r\nIP: \r\n";
                                                 }
                                                 else
                                                 {
-                                                    body += "EMAIL: " + str09 + "\r\nIP: \r\n";
+                                                    comments += "EMAIL: " + commentMail + "\r\nIP: \r\n";
                                                 }
 
-                                                if (str07 == "")
+                                                if (commentUrl == "")
                                                 {
-                                                    body += "URL: \r\n";
+                                                    comments += "URL: \r\n";
                                                 }
                                                 else
                                                 {
-                                                    body += "URL: " + str07 + "\r\n";
+                                                    comments += "URL: " + commentUrl + "\r\n";
                                                 }
-                                                // DateTime.Parse throws when str05 is empty or not a
+                                                // DateTime.Parse throws when commentDate is empty or not a
                                                 // date. The output format matches the DATE lines
                                                 // that gobackup writes.
-                                                body += "DATE: " + DateTime.Parse(str05).ToString("MM/dd/yyyy HH:mm:ss") + "\r\n";
-                                                body += str04 + "\r\n";
-                                                body += line + "\r\n";
+                                                comments += "DATE: " + DateTime.Parse(commentDate).ToString("MM/dd/yyyy HH:mm:ss") + "\r\n";
+                                                comments += commentText + "\r\n";
+                                                comments += line + "\r\n";
                                                 bIsCommentLine = false;
                                             }
                                             //日時
                                             if (System.Text.RegularExpressions.Regex.IsMatch(str2, @"[+ [0-9/]+ [0-9:]+]"))
                                             {
-                                                str05 = Regex.Match(str2, @"[0-9/]+ [0-9:]+").ToString();
+                                                commentDate = Regex.Match(str2, @"[0-9/]+ [0-9:]+").ToString();
                                             }
 
                                             if (System.Text.RegularExpressions.Regex.IsMatch(str2, @""" target=""_blank"">URL</a>]"))
                                             {
-                                                str07 = str2.Replace(@""" target=""_blank"">URL</a>]", "").Replace(@"[<a href=""", "").Replace("\t", "").Trim();
+                                                commentUrl = str2.Replace(@""" target=""_blank"">URL</a>]", "").Replace(@"[<a href=""", "").Replace("\t", "").Trim();
                                             }
 
                                         }
@@ -613,7 +611,7 @@ namespace WindowsApplication1
                                 }
                                 if (System.Text.RegularExpressions.Regex.IsMatch(str, "/div"))
                                 {
-                                    contents[5] = body;
+                                    contents[5] = comments;
                                     IsTB = false;
                                 }
                             }
@@ -779,7 +777,7 @@ namespace WindowsApplication1
             string body = "";
             string date = "";
             string image = "";
-            string imageMark = "";
+            string comments = "";
             string category = "";
 
             // Image links in the output point at the image folder of the target blog under this
@@ -799,7 +797,7 @@ namespace WindowsApplication1
                 date = ((string[])arBlogList[k])[0];
                 author = ((string[])arBlogList[k])[3];
                 category = ((string[])arBlogList[k])[4];
-                imageMark = ((string[])arBlogList[k])[5];
+                comments = ((string[])arBlogList[k])[5];
 
                 sw.WriteLine("AUTHOR: "+author);
                 sw.WriteLine("TITLE: "+title );
@@ -834,7 +832,7 @@ namespace WindowsApplication1
                 sw.WriteLine("EXTENDED BODY:\r\n\r\n"+line+"\r\nEXCERPT:\r\n\r\n"+line+"\r\nKEYWORDS:\r\n\r\n"+line);
                 // Slot [5] holds the comment records built during the fetch. They are written
                 // after the KEYWORDS section.
-                sw.WriteLine(imageMark);
+                sw.WriteLine(comments);
                 sw.WriteLine(line);
                 // A line of eight hyphens ends one entry. A line of five hyphens separates
                 // sections within an entry.
