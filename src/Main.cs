@@ -43,7 +43,7 @@ namespace WindowsApplication1
 
             //rssを取得する
             WebClient client = new WebClient();
-            byte[] b = new byte[1];
+            byte[] b;
 
             arBlogList = new Hashtable();
             arImageList = new Hashtable();
@@ -194,7 +194,6 @@ namespace WindowsApplication1
             // trailing '\r'.
             char[] nlArray = {'\n'};
 
-            Preview fm = new Preview();
             bool IsBlog = false;
             bool IsBody = false;
             bool IsDate = false;
@@ -442,8 +441,7 @@ namespace WindowsApplication1
                                     //コメントの開始ページから全部ページを取得
                                     //初回は必ずコメントを表示するので最低でも１回は実行される
                                     string CommentPage = "";
-                                    byte[] b1 = new byte[1];
-                                    byte[] CommentStream = b1;
+                                    byte[] CommentStream;
                                     int cPage = 1;
 
                                     ArrayList arCommentStream = new ArrayList();
@@ -530,7 +528,7 @@ namespace WindowsApplication1
                                                 {
                                                     // The author name is the text between the first and
                                                     // last double quote on the header line.
-                                                    commentAuthor = Regex.Match(str2, "\".*\"").Value.Replace("\"", "").Replace("\"", "");
+                                                    commentAuthor = Regex.Match(str2, "\".*\"").Value.Replace("\"", "");
                                                 }
 
                                                 //メアド
@@ -859,7 +857,7 @@ namespace WindowsApplication1
             if (res == DialogResult.Yes || res == DialogResult.OK)
             {
                 string sFile = saveFileDialog1.FileName;
-                bool Result = gobackup(sFile);
+                gobackup(sFile);
             }
 
 
