@@ -47,7 +47,7 @@ namespace WindowsApplication1
 
             arBlogList = new Hashtable();
             arImageList = new Hashtable();
-            ArrayList arks = new ArrayList();
+            ArrayList arPages = new ArrayList();
             sTempDir = Environment.ExpandEnvironmentVariables(txtTempDir.Text);
 
 
@@ -128,7 +128,7 @@ namespace WindowsApplication1
 
                 if (p > nStartPage)
                 {
-                    if (((byte[])arks[arks.Count - 1]).SequenceEqual(b))
+                    if (((byte[])arPages[arPages.Count - 1]).SequenceEqual(b))
                     {
                         break;
                     }
@@ -149,13 +149,13 @@ namespace WindowsApplication1
                 // follow, so fetching stops and that page is not stored. A page with no anchors
                 // leaves newkey unchanged, so it also counts as a repeat, except as the first page:
                 // that one is always stored, and a blog without entries gives an empty list.
-                if (oldkey == newkey && arks.Count > 0)
+                if (oldkey == newkey && arPages.Count > 0)
                 {
                     break;
                 }
                 oldkey = newkey;
 
-                arks.Add(b);
+                arPages.Add(b);
             }
 
             //情報を取得できたらメッセージを
@@ -166,10 +166,10 @@ namespace WindowsApplication1
             //文字コードを判定する
             string enc = "";
             // The charset is read only from the first stored page, and that one encoding is used
-            // to decode every page and every comment page. This needs arks to hold at least one
+            // to decode every page and every comment page. This needs arPages to hold at least one
             // page.
             Regex hr = new Regex("charset=[\"']*[a-zA-Z-_0-9]+['\"> ]");
-            Match hrm = hr.Match(Encoding.UTF8.GetString((byte[])arks[0]));
+            Match hrm = hr.Match(Encoding.UTF8.GetString((byte[])arPages[0]));
             enc = hrm.Value.Replace("charset=", "").Replace("\"", "").Replace(" ", "").Replace("'", "").Replace(">", "").Replace("_", "-").ToUpper();
             Encoding EncRss;
 
@@ -215,9 +215,9 @@ namespace WindowsApplication1
             // [3] is only ever set to "" here.
             string[] contents = new string[6];
 
-            for (int cnt = 0; cnt < arks.Count; cnt++)
+            for (int cnt = 0; cnt < arPages.Count; cnt++)
                 {
-                    string[] arStr = EncRss.GetString((byte[])arks[cnt]).Split(nlArray);
+                    string[] arStr = EncRss.GetString((byte[])arPages[cnt]).Split(nlArray);
 
                     foreach (string str in arStr)
                     {
